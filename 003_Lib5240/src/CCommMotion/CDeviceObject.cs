@@ -1,0 +1,99 @@
+using System;
+using Advantech.Motion;
+using System.Windows.Forms;
+
+namespace CCommMotion
+{
+    public class CDeviceObject
+    {
+        public uint m_DeviceNumber;
+        public uint m_DeviceHandle;
+        public bool m_bDeviceInit;
+        uint m_TempValue;
+        uint m_ParaLengthUint;
+        public CDeviceObject(UInt32 DeviceNumber)
+        {
+            m_DeviceNumber = DeviceNumber;
+            m_bDeviceInit = false;
+            m_DeviceHandle = 0;
+            m_TempValue = 0;
+            m_ParaLengthUint = 0;
+        }
+        public CDeviceObject()
+        {
+        }
+ 
+        /// <summary>
+        /// The open flag is cleared only when the close call succeeds.
+        /// </summary>
+        public void DeviceClose()
+        {
+            if (ADM_SUCCESS(Motion.mAcm_DevClose(ref m_DeviceHandle)))
+            {
+                m_bDeviceInit = false;
+            }
+        }
+        public bool DeviceOpen()
+        {
+            if (ADM_SUCCESS(Motion.mAcm_DevOpen(m_DeviceNumber, ref m_DeviceHandle)))
+            {
+                m_bDeviceInit = true;
+                return true;
+            }
+            else
+            {
+                return false; 
+            }
+
+        }
+        public UInt32 DevAxesCount
+        {
+            get
+            {
+                // The length is passed by reference, so it is reset to 4, the size of a uint,
+                // before every read.
+                m_ParaLengthUint = 4;
+                Motion.mAcm_GetProperty(m_DeviceHandle, 1u, ref m_TempValue, ref m_ParaLengthUint);
+                return (m_TempValue);
+            }
+        }
+
+        public UInt32 DevFunctionMap
+        {
+            get
+            {
+                m_ParaLengthUint = 4;
+                Motion.mAcm_GetProperty(m_DeviceHandle, 2u, ref m_TempValue, ref m_ParaLengthUint);
+                return (m_TempValue);
+            }
+        }
+        public UInt32 DevBoardID
+        {
+            get
+            {
+                m_ParaLengthUint = 4;
+                Motion.mAcm_GetProperty(m_DeviceHandle, 201u, ref m_TempValue, ref m_ParaLengthUint);
+                return (m_TempValue);
+            }
+        }
+        /// <summary>
+        /// A nonzero return code shows a box with the code in hex and its ErrorCode name, then
+        /// gives false.
+        /// </summary>
+        private bool ADM_SUCCESS(uint ret)
+        {
+            if (ret == 0)
+            {
+                return true;
+            }
+            else
+            {
+                MessageBox.Show("Error Code[" + Convert.ToString(ret, 16) + "]:" + (ErrorCode)ret, "ADAM5240", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return false;
+            }
+        }
+
+
+    }
+
+}
