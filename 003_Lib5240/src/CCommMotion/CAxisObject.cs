@@ -180,10 +180,10 @@ namespace CCommMotion
                                      ref m_MaxVel,
                                      (uint)Marshal.SizeOf(typeof(double)));
             ADM_SUCCESS(Result);
-                      //最高速度
+                      //最高减速度
             Result = Motion.mAcm_SetProperty(m_AxisHandle,
-                                     (uint)PropertyID.PT_AxMaxVel,
-                                     ref m_MaxVel,
+                                     (uint)PropertyID.PT_AxMaxDec,
+                                     ref m_MaxDec,
                                      (uint)Marshal.SizeOf(typeof(double)));
             ADM_SUCCESS(Result);
             //最高加速度

@@ -2087,12 +2087,12 @@ namespace Lib5240
 				CmyAxis[SelectedAxis].ContinueMove(1);
 			else if(rdoHoming.Checked == true)
 			{
-				// Home switch mode 0 selects the _DISABLE direction value, and any other value
-				// selects _ENABLE.
+				// Home switch mode 0 selects the plain direction value, and any other value
+				// selects the home switch search (Switch...).
 				if(CmyAxis[SelectedAxis].m_HomeSwitchMode == 0)
-					CmyAxis[SelectedAxis].HomeStart((int)HOME_DIR.HOME_DIR_NEGATIVE_DISABLE);
+					CmyAxis[SelectedAxis].HomeStart((int)HomeDir.NegDir);
 				else
-					CmyAxis[SelectedAxis].HomeStart((int)HOME_DIR.HOME_DIR_NEGATIVE_ENABLE);
+					CmyAxis[SelectedAxis].HomeStart((int)HomeDir.SwitchNeg);
 			}
 					
 		}
@@ -2112,9 +2112,9 @@ namespace Lib5240
 			else if(rdoHoming.Checked == true)
 			{
 				if(CmyAxis[SelectedAxis].m_HomeSwitchMode == 0)
-					CmyAxis[SelectedAxis].HomeStart((int)HOME_DIR.HOME_DIR_POSITIVE_DISABLE);
+					CmyAxis[SelectedAxis].HomeStart((int)HomeDir.PosiDir);
 				else
-					CmyAxis[SelectedAxis].HomeStart((int)HOME_DIR.HOME_DIR_POSITIVE_ENABLE);
+					CmyAxis[SelectedAxis].HomeStart((int)HomeDir.SwitchPosi);
 			}
 		}
 
@@ -2167,12 +2167,12 @@ namespace Lib5240
 				// The raw group state is cast to GroupState so it shows by name.
 				txbGroupState.Text = ((GroupState)CmyGroup.GroupState()).ToString();
 
-				uint LastErrorCode = (uint)ErrorCode.ERROR_SUCCESS;
+				uint LastErrorCode = (uint)ErrorCode.SUCCESS;
 				// Shows the first axis, in index order, that has a non-zero last error.
 				for(uint i = 0; i < CmyDeviceObject.DevAxesCount; ++i)
 				{
 					LastErrorCode = CmyAxis[i].GetAxLastErrorCode();
-					if(LastErrorCode != (uint)ErrorCode.ERROR_SUCCESS)
+					if(LastErrorCode != (uint)ErrorCode.SUCCESS)
 					{
 						txbErrAxis.Text = ((AxID)i).ToString();
 						txbGpLastErrCde.Text = Convert.ToString((long)LastErrorCode, 16);
@@ -2181,7 +2181,7 @@ namespace Lib5240
 					}
 				}
 				// With no error on any axis, the fields fall back to X-Axis and code 0.
-				if(LastErrorCode == (uint)ErrorCode.ERROR_SUCCESS)
+				if(LastErrorCode == (uint)ErrorCode.SUCCESS)
 				{
 					txbErrAxis.Text = "X-Axis";
 					txbGpLastErrCde.Text = "0";
@@ -2224,9 +2224,9 @@ namespace Lib5240
 			{
 				// The state is read again after the reset, so a group that was in error is not
 				// also sent a stop.
-				if(CmyGroup.GroupState() == (uint)GroupState.STA_Error)
+				if(CmyGroup.GroupState() == (uint)GroupState.STA_Gp_ErrorStop)
 					CmyGroup.GroupResetError();
-				if(CmyGroup.GroupState() == (uint)GroupState.STA_Moving)
+				if(CmyGroup.GroupState() == (uint)GroupState.STA_Gp_Motion)
 					CmyGroup.GroupStop();
 			}
 
@@ -2482,10 +2482,10 @@ namespace Lib5240
 			{
 				// A group in error is reset first. A line move starts only from the ready state,
 				// and otherwise the click does nothing.
-				if(CmyGroup.GroupState() == (uint)GroupState.STA_Error)
+				if(CmyGroup.GroupState() == (uint)GroupState.STA_Gp_ErrorStop)
 					CmyGroup.GroupResetError();
 				
-				if(CmyGroup.GroupState() != (uint)GroupState.STA_Ready)
+				if(CmyGroup.GroupState() != (uint)GroupState.STA_Gp_Ready)
 					return;
 
 				// The end points are read from the boxes at click time, so Set Parameter is not
@@ -2509,10 +2509,10 @@ namespace Lib5240
 		{
 			try
 			{
-				if(CmyGroup.GroupState() == (uint)GroupState.STA_Error)
+				if(CmyGroup.GroupState() == (uint)GroupState.STA_Gp_ErrorStop)
 					CmyGroup.GroupResetError();
 				
-				if(CmyGroup.GroupState() != (uint)GroupState.STA_Ready)
+				if(CmyGroup.GroupState() != (uint)GroupState.STA_Gp_Ready)
 					return;
 
 				// The centre, end and direction are taken from the form on each click. A
@@ -2522,9 +2522,9 @@ namespace Lib5240
 				CmyGroup.EndArray[0] = Convert.ToInt32(tbxArcEnd1.Text);
 				CmyGroup.EndArray[1] = Convert.ToInt32(tbxArcEnd2.Text);
 				if(rdoCW.Checked == true)
-					CmyGroup.ArcDirection = (int)DIRECTION.CW;
+					CmyGroup.ArcDirection = (int)ArcDir.DIR_CW;
 				else
-					CmyGroup.ArcDirection = (int)DIRECTION.CCW;
+					CmyGroup.ArcDirection = (int)ArcDir.DIR_CCW;
 
 				CmyGroup.Arc(rdoGpRelative.Checked);
 
@@ -2550,9 +2550,9 @@ namespace Lib5240
 				CmyGroup.EndArray[1] = Convert.ToInt32(tbxArcEnd2.Text);
 
 				if(rdoCW.Checked == true)
-					CmyGroup.ArcDirection = (int)DIRECTION.CW;
+					CmyGroup.ArcDirection = (int)ArcDir.DIR_CW;
 				else
-					CmyGroup.ArcDirection = (int)DIRECTION.CCW;
+					CmyGroup.ArcDirection = (int)ArcDir.DIR_CCW;
 
 				if(rdoGpRelative.Checked == true)
 					CmyGroup.m_GpMoveMentMode = (int)MOVEMENT_MODE.RELATIVE;
@@ -2575,7 +2575,7 @@ namespace Lib5240
 
 		private void btnStopMulti_Click(object sender, System.EventArgs e)
 		{
-			if(CmyGroup.GroupState() == (uint)GroupState.STA_Error)
+			if(CmyGroup.GroupState() == (uint)GroupState.STA_Gp_ErrorStop)
 				CmyGroup.GroupResetError();
 			// The group stop is issued whether or not the group is moving.
 			CmyGroup.GroupStop();
@@ -2741,12 +2741,12 @@ namespace Lib5240
 
 		private void btnPathMove_Click(object sender, System.EventArgs e)
 		{
-			if(CmyGroup.GroupState() == (uint)GroupState.STA_Error)
+			if(CmyGroup.GroupState() == (uint)GroupState.STA_Gp_ErrorStop)
 				CmyGroup.GroupResetError();
 				
 			// Like line and arc, a path move starts only when the group is ready after any error
 			// reset.
-			if(CmyGroup.GroupState() != (uint)GroupState.STA_Ready)
+			if(CmyGroup.GroupState() != (uint)GroupState.STA_Gp_Ready)
 				return;
 
 			if(LoadPathDataDialog.ShowDialog() != DialogResult.OK)
