@@ -121,7 +121,7 @@ namespace AdamNET
 
 		private void Fcn_DataStream()
 		{
-			if (treeView1.SelectedNode == null || treeView1.SelectedNode.ImageIndex != 6)
+			if (treeView1.SelectedNode == null || (treeView1.SelectedNode.ImageIndex != 6 && treeView1.SelectedNode.ImageIndex != 16))
 			{
 				MessageBox.Show("Please select a network unit node before press 'Data Stream' button!",
 					"Information", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
