@@ -194,11 +194,6 @@ namespace Advantech.Adam
 			return m_bOpen;
 		}
 
-		public void CloseComPort()
-		{
-			m_bOpen = false;
-		}
-
 		public int GetPortNum()
 		{
 			return m_iPort;
@@ -296,11 +291,6 @@ namespace Advantech.Adam
 		{
 			m_Unit = Unit.All().Find(u => u.Kind == "local");
 			return m_Unit != null;
-		}
-
-		public void CloseDevice()
-		{
-			m_Unit = null;
 		}
 
 		internal override Unit Find(int address)
