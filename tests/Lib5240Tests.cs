@@ -69,6 +69,54 @@ namespace Tests
 			Form_Dev_Info info = new Form_Dev_Info();
 			info.FormGPInfo(0).GpEndArray(1).EndValue = 0x01020304;
 			Assert.Equal(0x01020304, BitConverter.ToInt32(info.Data, 0x240 + 0x42));
+
+			byte[] shared = new byte[8 + 0x288];
+			new Form_Dev_Info(shared, 8).FormAxInfo(1).Acc = 2.5;
+			new Form_Dev_Info(shared, 8).FormGPInfo(0).GpAcc = 4.5;
+			Assert.Equal(2.5, BitConverter.ToDouble(shared, 8 + 0x48 + 0x28));
+			Assert.Equal(4.5, BitConverter.ToDouble(shared, 8 + 0x240 + 0x10));
+
+			string file = Path.Combine(Ui.NewFolder(), "path.ini");
+			path.count = 2;
+			Assert.True(path.WriteToBinaryFile(file));
+			PathStruct read = new PathStruct();
+			Assert.True(read.ReadFromBinaryFile(file));
+			read.PathData(5).Cmd = 1;
+			Assert.Equal(3, read.PathData(2).Cmd);
+		}
+
+		[Fact]
+		public void StructsCopyFromNativeMemoryAtAnyAddress()
+		{
+			byte[] bytes = Enumerable.Range(0, 33612).Select(i => (byte)i).ToArray();
+			IntPtr native = System.Runtime.InteropServices.Marshal.AllocHGlobal(bytes.Length);
+			try
+			{
+				System.Runtime.InteropServices.Marshal.Copy(bytes, 0, native, bytes.Length);
+				Assert.Equal(bytes.Skip(4).Take(1392), new MOT_DEV_CONFIG(native, 4).Data);
+				Assert.Equal(bytes.Skip(4).Take(168), new MOT_AX_CONFIG(native, 4).Data);
+				Assert.Equal(bytes.Skip(4).Take(32), new MOT_GP_CONFIG(native, 4).Data);
+				Assert.Equal(bytes.Skip(4).Take(56), new _PathData(native, 4).Data);
+				Assert.Equal(bytes.Skip(4).Take(33608), new PathStruct(native, 4).Data);
+				Assert.Equal(bytes.Skip(4).Take(0x48), new Form_GP_Info(native, 4).Data);
+			}
+			finally
+			{
+				System.Runtime.InteropServices.Marshal.FreeHGlobal(native);
+			}
+		}
+
+		[Fact]
+		public void RegistryGivesTheStoredTextAndSubKeyNames()
+		{
+			Ui.Install();
+			Assert.Equal((string)Microsoft.Win32.Registry.GetValue(@"HKEY_LOCAL_MACHINE\Software\Advantech\Advantech Adam.NET Utility", "Path", null),
+				Registry.GetString(0x80000002, "Software\\Advantech\\Advantech Adam.NET Utility\\", "Path"));
+			string key = "Software\\keys" + Guid.NewGuid().ToString("N");
+			string[] names = { "a", "bb", "ccc", "dddd" };
+			foreach (string name in names)
+				Microsoft.Win32.Registry.LocalMachine.CreateSubKey(key + "\\" + name).Close();
+			Assert.Equal(names, Registry.GetSubKeyList(0x80000002, key).Where(n => n != null).OrderBy(n => n));
 		}
 
 		[Fact]
@@ -96,6 +144,13 @@ namespace Tests
 				Assert.Equal(7u, Axis(form, 1).PulsePerUnit);
 				Assert.Equal("250", Ui.Get<TextBox>(form, "txbDistance").Text);
 				Assert.True(Ui.Get<RadioButton>(form, "rdoPtoPMove").Checked);
+				Ui.Run(form.Close);
+
+				string formFile = Path.Combine(plug, "F" + Device + ".dat");
+				File.WriteAllBytes(formFile, File.ReadAllBytes(formFile).Take(0x100).ToArray());
+				form = Open();
+				Assert.Equal(0, Axis(form, 0).CommandCounter);
+				Assert.Equal("5000", Ui.Get<TextBox>(form, "txbVelHigh").Text);
 				Ui.Run(form.Close);
 			});
 		}
@@ -386,6 +441,11 @@ namespace Tests
 					Assert.Empty(Ui.Run(() => Ui.Click(form, "btnReadFromINI"), Ui.FileDialog(file)));
 					Assert.Equal(42u, y.PulsePerUnit);
 					Assert.Equal(1234, y.MaxAcc);
+
+					File.WriteAllBytes(file, File.ReadAllBytes(file).Take(400).ToArray());
+					y.PulsePerUnit = 1;
+					Assert.Equal(new[] { "Failed to load setting." }, Ui.Run(() => Ui.Click(form, "btnReadFromINI"), Ui.FileDialog(file)));
+					Assert.Equal(1u, y.PulsePerUnit);
 				}
 				finally
 				{

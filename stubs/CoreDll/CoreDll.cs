@@ -78,8 +78,9 @@ namespace Lib5240
 		}
 
 		/// <summary>
-		/// A null lpData asks only for the size. Strings come back as UTF-16 bytes, DWORDs as four
-		/// bytes in host order.
+		/// A null lpData asks only for the size. Strings come back as UTF-16 bytes with their
+		/// terminating null, as a string value is stored on the device; DWORDs as four bytes in host
+		/// order.
 		/// </summary>
 		public static int RegQueryValueEx(uint hKey, string lpValueName, int lpReserved, out int lpType, byte[] lpData, ref int lpcbData)
 		{
@@ -94,7 +95,7 @@ namespace Lib5240
 			if (value is string)
 			{
 				lpType = REG_SZ;
-				bytes = System.Text.Encoding.Unicode.GetBytes((string)value);
+				bytes = System.Text.Encoding.Unicode.GetBytes((string)value + "\0");
 			}
 			else if (value is int)
 			{
@@ -140,8 +141,8 @@ namespace Lib5240
 		}
 
 		/// <summary>
-		/// As on the device, the name is written into the caller's string buffer and lpcbName gets
-		/// its length.
+		/// As on the device, lpcbName gives the size of the caller's string buffer, the name and its
+		/// terminating null are written at its start, and lpcbName gets the name's length.
 		/// </summary>
 		public static unsafe int RegEnumKeyEx(uint hKey, int dwIndex, string lpName, ref int lpcbName, int lpReserved, string lpClass, ref int lpcbClass, ref FILETIME lpftLastWriteTime)
 		{
@@ -152,14 +153,14 @@ namespace Lib5240
 			if (dwIndex >= names.Length)
 				return ERROR_NO_MORE_ITEMS;
 			string name = names[dwIndex];
-			if (name.Length > lpName.Length)
+			if (name.Length >= Math.Min(lpcbName, lpName.Length))
 			{
 				lpcbName = name.Length;
 				return ERROR_MORE_DATA;
 			}
 			fixed (char* p = lpName)
 			{
-				for (int i = 0; i < lpName.Length; i++)
+				for (int i = 0; i <= name.Length; i++)
 					p[i] = i < name.Length ? name[i] : '\0';
 			}
 			lpcbName = name.Length;

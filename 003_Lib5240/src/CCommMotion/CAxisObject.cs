@@ -614,9 +614,9 @@ namespace CCommMotion
             {
                 // The motion status is a bit mask, and the base-2 log turns it into a bit index.
                 // For example, 256 gives 8, which is "Accelerating". When several bits are set,
-                // the rounded log lands near the highest bit: 768 gives log2 of about 9.58, which
-                // rounds to 10, "Decelerating".
-                Result = Convert.ToUInt32(Math.Log(Result)/Math.Log(2.0));
+                // the log rounded down is the highest bit: 768 gives log2 of about 9.58, which
+                // gives 9, "Feeding in MaxVel speed(FH)".
+                Result = Convert.ToUInt32(Math.Floor(Math.Log(Result)/Math.Log(2.0)));
                 switch (Result)
                 {
                     case 0: return "Stop";

@@ -51,9 +51,10 @@ namespace CCommMotion
             get
             {
                 // The length is passed by reference, so it is reset to 4, the size of a uint,
-                // before every read.
+                // before every read. A failed read gives 0, not a value left from another read.
                 m_ParaLengthUint = 4;
-                Motion.mAcm_GetProperty(m_DeviceHandle, 1u, ref m_TempValue, ref m_ParaLengthUint);
+                if (Motion.mAcm_GetProperty(m_DeviceHandle, 1u, ref m_TempValue, ref m_ParaLengthUint) != 0)
+                    return 0;
                 return (m_TempValue);
             }
         }
@@ -63,7 +64,8 @@ namespace CCommMotion
             get
             {
                 m_ParaLengthUint = 4;
-                Motion.mAcm_GetProperty(m_DeviceHandle, 2u, ref m_TempValue, ref m_ParaLengthUint);
+                if (Motion.mAcm_GetProperty(m_DeviceHandle, 2u, ref m_TempValue, ref m_ParaLengthUint) != 0)
+                    return 0;
                 return (m_TempValue);
             }
         }
@@ -72,7 +74,8 @@ namespace CCommMotion
             get
             {
                 m_ParaLengthUint = 4;
-                Motion.mAcm_GetProperty(m_DeviceHandle, 201u, ref m_TempValue, ref m_ParaLengthUint);
+                if (Motion.mAcm_GetProperty(m_DeviceHandle, 201u, ref m_TempValue, ref m_ParaLengthUint) != 0)
+                    return 0;
                 return (m_TempValue);
             }
         }

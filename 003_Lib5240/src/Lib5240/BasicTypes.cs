@@ -17,7 +17,7 @@ namespace Lib5240
         /// </summary>
         public Form_GP_Info(IntPtr pData, int offset) : base(0x48)
         {
-            Marshal.Copy(new IntPtr(pData.ToInt32() + offset), this.data, 0, 0x48);
+            Marshal.Copy(new IntPtr(pData.ToInt64() + offset), this.data, 0, 0x48);
         }
         public Double GpVelLow {
             get { return this.GetDouble(0x0); }
@@ -69,7 +69,7 @@ namespace Lib5240
         public Gp_Line_EndArray(byte[] data, int offset) : base(data, offset) { }
         public Gp_Line_EndArray(IntPtr pData, int offset) : base(4)
         {
-            Marshal.Copy(new IntPtr(pData.ToInt32() + offset), this.data, 0, 4);
+            Marshal.Copy(new IntPtr(pData.ToInt64() + offset), this.data, 0, 4);
         }
         public Int32 LineEndValue {
             get { return this.GetInt32(0x0); }
@@ -82,7 +82,7 @@ namespace Lib5240
         public Gp_CenterArray(byte[] data, int offset) : base(data, offset) { }
         public Gp_CenterArray(IntPtr pData, int offset) : base(4)
         {
-            Marshal.Copy(new IntPtr(pData.ToInt32() + offset), this.data, 0, 4);
+            Marshal.Copy(new IntPtr(pData.ToInt64() + offset), this.data, 0, 4);
         }
         public Int32 CenterValue {
             get { return this.GetInt32(0x0); }
@@ -95,7 +95,7 @@ namespace Lib5240
         public Gp_EndArray(byte[] data, int offset) : base(data, offset) { }
         public Gp_EndArray(IntPtr pData, int offset) : base(4)
         {
-            Marshal.Copy(new IntPtr(pData.ToInt32() + offset), this.data, 0, 4);
+            Marshal.Copy(new IntPtr(pData.ToInt64() + offset), this.data, 0, 4);
         }
         public Int32 EndValue {
             get { return this.GetInt32(0x0); }
@@ -112,7 +112,7 @@ namespace Lib5240
         public Form_Ax_Info(byte[] data, int offset) : base(data, offset) { }
         public Form_Ax_Info(IntPtr pData, int offset) : base(0x48)
         {
-            Marshal.Copy(new IntPtr(pData.ToInt32() + offset), this.data, 0, 0x48);
+            Marshal.Copy(new IntPtr(pData.ToInt64() + offset), this.data, 0, 0x48);
         }
         public Double cmdPosition {
             get { return this.GetDouble(0x0); }
@@ -170,23 +170,23 @@ namespace Lib5240
         public Form_Dev_Info(byte[] data, int offset) : base(data, offset) { }
         public Form_Dev_Info(IntPtr pData, int offset) : base(0x288)
         {
-            Marshal.Copy(new IntPtr(pData.ToInt32() + offset), this.data, 0, 0x288);
+            Marshal.Copy(new IntPtr(pData.ToInt64() + offset), this.data, 0, 0x288);
         }
         public Form_Ax_Info FormAxInfo(int index)
         {
             // Valid indexes are 0 to 7; index 3 starts at 3 * 0x48 = 0xD8.
-            return new Form_Ax_Info(Data, index * 0x48);
+            return new Form_Ax_Info(Data, baseOffset + index * 0x48);
         }
         public Form_GP_Info FormGPInfo(int index)
         {
             // Only index 0 fits inside the 0x288-byte buffer.
-            return new Form_GP_Info(Data, 0x240 + index * 0x48);
+            return new Form_GP_Info(Data, baseOffset + 0x240 + index * 0x48);
         }
         public bool WriteToBinaryFile(string filename)
         {
+            FileStream file = null;
             try
             {
-                FileStream file;
                 // FileMode.Create truncates an existing file, so the old contents are replaced by
                 // exactly Data.Length bytes.
                 file = new FileStream(filename, FileMode.Create,
@@ -202,15 +202,20 @@ namespace Lib5240
                 // Any I/O failure is reported only through the false return value.
                 return false;
             }
+            finally
+            {
+                if (file != null)
+                    file.Close();
+            }
             return true;
         }
 
         public bool ReadFromBinaryFile(string filename)
         {
+            FileStream file = null;
             try
             {
 
-                FileStream file;
                 byte[] data;
                 file = new FileStream(filename, FileMode.Open,
                     FileAccess.Read, FileShare.Read);
@@ -218,8 +223,10 @@ namespace Lib5240
                 data = reader.ReadBytes(Data.Length);
                 reader.Close();
                 reader = null;
-                // If an exception is thrown before this point, the existing buffer stays
-                // untouched.
+                // If an exception is thrown before this point, or the file is shorter than the
+                // image, the existing buffer stays untouched.
+                if (data.Length < Data.Length)
+                    return false;
                 this.data = data;
                 // Offsets are now counted from the first byte read from the file.
                 this.baseOffset = 0;
@@ -227,6 +234,11 @@ namespace Lib5240
             catch (System.Exception)
             {
                 return false;
+            }
+            finally
+            {
+                if (file != null)
+                    file.Close();
             }
             return true;
 

@@ -1940,11 +1940,14 @@ namespace Lib5240
 			CmyAxis[3] = new CAxisObject(CmyDeviceObject, 3);
 			foreach(CAxisObject o in CmyAxis)
 			{
-				// If any axis fails to open, loading stops. The axes already opened are not closed
-				// here, because Closing returns early while CmyGroup is null.
+				// If any axis fails to open, loading stops. The axes already opened and the device
+				// are closed here, because Closing returns early while CmyGroup is null.
 				if(o.AxisOpen()==false)
 				{
 					MessageBox.Show("Axis can't be initialed", "ADAM5240", MessageBoxButtons.OK, MessageBoxIcon.Asterisk,MessageBoxDefaultButton.Button1);
+					foreach(CAxisObject a in CmyAxis)
+						a.AxisClose();
+					CmyDeviceObject.DeviceClose();
 					this.Close();
 					return;
 				}
@@ -2216,8 +2219,8 @@ namespace Lib5240
 
 		private void FormLib5240_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
-			// Load closes the form before these exist when the device or an axis fails to open.
-			// Nothing has been opened to shut down in that case.
+			// Load closes the form before these exist when the device or an axis fails to open,
+			// and has already closed what it opened.
 			if(CmyGroup == null || CmyAxis[0] == null)
 				return;
 			if(CmyGroup != null)
@@ -2302,8 +2305,8 @@ namespace Lib5240
 				string FormFileConfigFile = strPath + "\\Adam.NET Utility\\program\\plug\\F" +  CmyDeviceObject.m_DeviceNumber + ".dat";
 				string MotDevFile = strPath + "\\Adam.NET Utility\\program\\plug\\" + CmyDeviceObject.m_DeviceNumber + ".dat";
 				
-				// Both files must exist. If either one is missing, nothing is loaded and the
-				// defaults stay in place.
+				// Both files must exist and read whole. If either one is missing or short, nothing
+				// is loaded and the defaults stay in place.
 				if(File.Exists(FormFileConfigFile) == false)
 					return;
 
@@ -2311,10 +2314,12 @@ namespace Lib5240
 					return;
 
 				Form_Dev_Info FormConfig = new Form_Dev_Info();
-				FormConfig.ReadFromBinaryFile(FormFileConfigFile);
+				if(FormConfig.ReadFromBinaryFile(FormFileConfigFile) == false)
+					return;
 				
 				StructFileIO.MOT_DEV_CONFIG MotDevConfig = new StructFileIO.MOT_DEV_CONFIG();
-				MotDevConfig.ReadFromBinaryFile(MotDevFile);
+				if(MotDevConfig.ReadFromBinaryFile(MotDevFile) == false)
+					return;
 				
 				// Device settings are applied before the saved form values and counters.
 				LoadDevInfo(MotDevConfig);

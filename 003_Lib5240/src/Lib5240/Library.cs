@@ -24,9 +24,9 @@ namespace Lib5240
 				byte[] b =  GetValue(rootKey, keyName, valueName);
 				if (b != null) 
 				{
-					// The value bytes are decoded as UTF-16. Any null characters stored with the
-					// value stay in the returned string.
-					sRet = System.Text.Encoding.Unicode.GetString(b, 0, b.Length);
+					// The value bytes are decoded as UTF-16, without the terminating null
+					// characters stored with the value.
+					sRet = System.Text.Encoding.Unicode.GetString(b, 0, b.Length).TrimEnd('\0');
 				}
 			}
 			catch
@@ -172,17 +172,20 @@ namespace Lib5240
 					lpReserved = 0;
 					for (i = 0; i < 255; i++)
 					{
+						// The sizes are in/out: each call gets the whole buffers again.
+						j = 100;
+						lpcbName = 100;
 						int lp = CoreDll.RegEnumKeyEx(hKey, lpReserved, buffer, ref j, 0, lpClass, ref lpcbName, ref fileTime);
-						// ERROR_MORE_DATA is accepted like success. Any other code, including the
-						// end of the list, stops the loop and returns the names gathered so far.
-						if (lp != CoreDll.ERROR_SUCCESS && lp != CoreDll.ERROR_MORE_DATA)
+						// Any code but success, including the end of the list and a name longer
+						// than the buffer, stops the loop and returns the names gathered so far.
+						if (lp != CoreDll.ERROR_SUCCESS)
 						{
 							return sRet;
 						}
 						else
 						{
-							buffer = buffer.PadLeft(j);
-							sRet[i] = string.Copy(buffer);
+							// j is the length of the name written at the start of the buffer.
+							sRet[i] = buffer.Substring(0, j);
 							lpReserved++;
 						}
 					}
@@ -278,7 +281,8 @@ namespace Lib5240
 						return false;
 				}
 			}
-			return true;
+			// At least one digit besides the sign and the dot.
+			return inputString.Length > dotCount + (isSignFound ? 1 : 0);
 		}
 
 		/// <summary>

@@ -176,8 +176,9 @@ namespace Lib5240
 			if (LoadPathDialog.ShowDialog() != DialogResult.OK)
 				return;
 			PathStruct loaded = new PathStruct();
-			if (loaded.ReadFromBinaryFile(LoadPathDialog.FileName) == false || loaded.Data.Length < 8
-				|| loaded.count < 0 || loaded.count > MaxSegments || loaded.Data.Length < 8 + loaded.count * 56)
+			long length = new System.IO.FileInfo(LoadPathDialog.FileName).Length;
+			if (loaded.ReadFromBinaryFile(LoadPathDialog.FileName) == false || length < 8
+				|| loaded.count < 0 || loaded.count > MaxSegments || length < 8 + loaded.count * 56)
 			{
 				MessageBox.Show("Failed to load path.", "ADAM5240", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
 				return;

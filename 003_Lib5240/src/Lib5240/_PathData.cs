@@ -64,7 +64,7 @@ namespace Lib5240
             // Copies 56 bytes from unmanaged memory at pData + offset into this block's own array,
             // so later changes to that memory are not seen here. The size is 1 + 1 + 4 + 2 + 8 + 8
             // + 12 + 12 + 4 + 4 = 56.
-            Marshal.Copy(new IntPtr(pData.ToInt32()
+            Marshal.Copy(new IntPtr(pData.ToInt64()
                     + offset), data, 0,
                         sizeof(byte)
                     + sizeof(byte)
@@ -208,7 +208,7 @@ namespace Lib5240
         public Arc_Center(IntPtr pData, int offset)
             : base(sizeof(int))
         {
-            Marshal.Copy(new IntPtr(pData.ToInt32() + offset), data, 0, sizeof(int));
+            Marshal.Copy(new IntPtr(pData.ToInt64() + offset), data, 0, sizeof(int));
 
         }
 
@@ -258,7 +258,7 @@ namespace Lib5240
         public Line_Arc_End(IntPtr pData, int offset)
             : base(sizeof(int))
         {
-            Marshal.Copy(new IntPtr(pData.ToInt32() + offset), data, 0, sizeof(int));
+            Marshal.Copy(new IntPtr(pData.ToInt64() + offset), data, 0, sizeof(int));
 
         }
 
@@ -342,7 +342,7 @@ namespace Lib5240
         {
             // Copies 8 + 600 * 56 = 33608 bytes from unmanaged memory into a fresh array owned by
             // this object.
-            Marshal.Copy(new IntPtr(pData.ToInt32() + offset),
+            Marshal.Copy(new IntPtr(pData.ToInt64() + offset),
                         data, 0,
                 sizeof(int)
                 + sizeof(int)
@@ -394,7 +394,7 @@ namespace Lib5240
             // Entry i starts at 8 + i * 56, and with 600 entries the index is 0–599. For example,
             // index 2 starts at 120. The returned _PathData views this array, so edits go straight
             // into the table.
-            return new _PathData(Data, 8 + index * 56);
+            return new _PathData(Data, baseOffset + 8 + index * 56);
         }
 
 
@@ -405,10 +405,11 @@ namespace Lib5240
         {
             // Saves the 8-byte header plus count + 1 entries, not the whole 33608-byte table. For
             // example, count = 9 gives 10 * 56 + 8 = 568 bytes. An existing file is overwritten.
+            FileStream fs = null;
             try
             {
                 //open the file
-                FileStream fs = new FileStream(filename, FileMode.Create, FileAccess.Write, FileShare.None);
+                fs = new FileStream(filename, FileMode.Create, FileAccess.Write, FileShare.None);
 
                 // Save the binary data to the file
                 fs.Write(Data, 0, (count + 1) * 56 + 8);
@@ -423,6 +424,11 @@ namespace Lib5240
                 // Any exception, such as a bad path or denied access, is reported only as false.
                 return false;
             }
+            finally
+            {
+                if (fs != null)
+                    fs.Close();
+            }
         }
 
         /// <summary>
@@ -434,12 +440,13 @@ namespace Lib5240
         /// </summary>
         public bool ReadFromBinaryFile(string filename)
         {
-            // Reads at most Data.Length bytes. A longer file is cut off, and a shorter one yields
-            // a shorter array.
+            // Reads at most Data.Length bytes. A longer file is cut off, and a shorter one, such as
+            // the count + 1 entries WriteToBinaryFile saves, fills the front of a full-size table.
+            FileStream fs = null;
             try
             {
                 //open the file
-                FileStream fs = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.Read);
+                fs = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.Read);
 
                 //a binary reader for the file
                 BinaryReader br = new BinaryReader(fs);
@@ -447,6 +454,7 @@ namespace Lib5240
 
                 // Read the entire contents of the file
                 byte[] temp = br.ReadBytes(Data.Length);
+                Array.Resize(ref temp, Data.Length);
 
                 // Close the file
                 br.Close();
@@ -464,6 +472,11 @@ namespace Lib5240
             catch (Exception)
             {
                 return false;
+            }
+            finally
+            {
+                if (fs != null)
+                    fs.Close();
             }
         }
     }

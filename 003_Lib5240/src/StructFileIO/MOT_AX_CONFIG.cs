@@ -56,7 +56,7 @@ namespace StructFileIO
         {
             // Copies 168 bytes. The size expression groups fields by type rather than by position:
             // 24 uints at 40–135, two ints at 136–143, four uints at 144–159 and a double at 160.
-            Marshal.Copy(new IntPtr(pData.ToInt32() + offset),
+            Marshal.Copy(new IntPtr(pData.ToInt64() + offset),
                         data, 0,
                     sizeof(uint)
                     + sizeof(uint)

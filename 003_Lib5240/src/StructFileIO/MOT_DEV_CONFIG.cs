@@ -40,7 +40,7 @@ namespace StructFileIO
             : base(sizeof(uint) * 4 + 8 * 168 + 32)
         {
             // Copies 16 + 8 * 168 + 32 = 1392 bytes into a fresh array owned by this object.
-            Marshal.Copy(new IntPtr(pData.ToInt32() + offset), data, 0, sizeof(uint) * 4 + 8 * 168 + 32);
+            Marshal.Copy(new IntPtr(pData.ToInt64() + offset), data, 0, sizeof(uint) * 4 + 8 * 168 + 32);
         }
 
         /// <summary>
@@ -98,7 +98,7 @@ namespace StructFileIO
         {
             // Axis i starts at 16 + i * 168, so the index is 0–7. For example, axis 3 starts at
             // 520. The view shares this array, so axis edits land in the device block.
-            return new MOT_AX_CONFIG(Data, 16 + index * 168);
+            return new MOT_AX_CONFIG(Data, baseOffset + 16 + index * 168);
         }
 
         // From the device config document
@@ -126,7 +126,7 @@ namespace StructFileIO
         {
             // The groups start at 1360 with a 32-byte stride, and 1360 + 32 = 1392 is the block
             // size, so only index 0 fits.
-            return new MOT_GP_CONFIG(Data, 1360 + index * 32);
+            return new MOT_GP_CONFIG(Data, baseOffset + 1360 + index * 32);
         }
 
         /// <summary>
@@ -139,10 +139,11 @@ namespace StructFileIO
         {
             // Writes the whole array (1392 bytes for a fresh block) and overwrites any existing
             // file. Unlike PathStruct, there is no count.
+            FileStream fs = null;
             try
             {
                 //open the file
-                FileStream fs = new FileStream(filename, FileMode.Create, FileAccess.Write, FileShare.None);
+                fs = new FileStream(filename, FileMode.Create, FileAccess.Write, FileShare.None);
 
                 // Save the binary data to the file
                 fs.Write(Data, 0, Data.Length);
@@ -157,6 +158,11 @@ namespace StructFileIO
                 // Any exception is reported only as false.
                 return false;
             }
+            finally
+            {
+                if (fs != null)
+                    fs.Close();
+            }
         }
 
         /// <summary>
@@ -168,11 +174,13 @@ namespace StructFileIO
         /// </summary>
         public bool ReadFromBinaryFile(string filename)
         {
-            // Reads at most Data.Length bytes. A shorter file yields a shorter array.
+            // Reads at most Data.Length bytes. A shorter file is not a saved block: false is
+            // returned and the array stays as it was.
+            FileStream fs = null;
             try
             {
                 //open the file
-                FileStream fs = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.Read);
+                fs = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.Read);
 
                 //a binary reader for the file
                 BinaryReader br = new BinaryReader(fs);
@@ -184,6 +192,8 @@ namespace StructFileIO
                 // Close the file
                 br.Close();
                 br = null;
+                if (temp.Length < Data.Length)
+                    return false;
 
                 // Make the current embedded array to be the same as the one read from the file
                 data = temp;
@@ -197,6 +207,11 @@ namespace StructFileIO
             catch (Exception)
             {
                 return false;
+            }
+            finally
+            {
+                if (fs != null)
+                    fs.Close();
             }
         }
     }

@@ -39,7 +39,7 @@ namespace StructFileIO
             : base(sizeof(double) * 4)
         {
             // Copies 4 * 8 = 32 bytes, the same stride MOT_DEV_CONFIG uses for each group block.
-            Marshal.Copy(new IntPtr(pData.ToInt32() + offset), data, 0, sizeof(double) * 4);
+            Marshal.Copy(new IntPtr(pData.ToInt64() + offset), data, 0, sizeof(double) * 4);
         }
 
 
