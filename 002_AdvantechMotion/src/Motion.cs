@@ -207,10 +207,10 @@ namespace Advantech.Motion
         PropertyIDNotSupport = 0x8000000a,/*!< Specific property ID is not support. */
         PropertyIDReadOnly = 0x8000000b,/*!< Specific property ID is Read-only type. */
 
-        InvalidAxCfgVel = 0x8000000d,	/*!< Velocity parameter should between 1 ~ AxMaxVel. */
-        InvalidAxCfgAcc = 0x8000000e,	/*!< Acceleration parameter should between 1 ~ AxMaxAcc. */
-        InvalidAxCfgDec = 0x8000000f,	/*!< Deceleration parameter should between 1 ~ AxMaxDec. */
-        InvalidAxCfgJerk = 0x80000010,	/*!< S-Curve Jerk parameter should between 0 ~ AxMaxJerk. */
+        InvalidAxCfgVel = 0x8000000c,	/*!< Velocity parameter should between 1 ~ AxMaxVel. */
+        InvalidAxCfgAcc = 0x8000000d,	/*!< Acceleration parameter should between 1 ~ AxMaxAcc. */
+        InvalidAxCfgDec = 0x8000000e,	/*!< Deceleration parameter should between 1 ~ AxMaxDec. */
+        InvalidAxCfgJerk = 0x8000000f,	/*!< S-Curve Jerk parameter should between 0 ~ AxMaxJerk. */
 
         InvalidAxParVelLow = 0x80000010,		/*!< Start velocity parameter should between 1 ~ AxVelocity._Max. */
         InvalidAxParVelHigh = 0x80000011,		/*!< Drive velocity parameter should between StartVelocity ~ (2147483647 / Ppu). */
