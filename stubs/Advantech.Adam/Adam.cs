@@ -67,14 +67,21 @@ namespace Advantech.Adam
 		public Dictionary<int, List<float>> Values = new Dictionary<int, List<float>>();
 
 		static string m_Path;
+		static DateTime m_Written;
 		static List<Unit> m_Units = new List<Unit>();
 
+		/// <summary>
+		/// The file is read again when it changes, as a device's settings can change while the
+		/// program runs (a password changed on the unit, say).
+		/// </summary>
 		public static List<Unit> All()
 		{
 			string path = Environment.GetEnvironmentVariable("ADAM_DEVICES");
-			if (path != m_Path)
+			DateTime written = path != null && File.Exists(path) ? File.GetLastWriteTimeUtc(path) : DateTime.MinValue;
+			if (path != m_Path || written != m_Written)
 			{
 				m_Path = path;
+				m_Written = written;
 				m_Units = new List<Unit>();
 				if (path != null && File.Exists(path))
 					foreach (string line in File.ReadAllLines(path))
