@@ -833,7 +833,8 @@ namespace AdamNET
 
 							// The password is chosen in this order: the saved "Password" column if
 							// it is not empty, then the session value in "Buffer" unless it still
-							// holds the marker "BUFFnull", and only then the password dialog.
+							// holds the marker "BUFFnull", and only then the password dialog. A
+							// "Buffer" value the unit refuses is set back to the marker.
 							if ( dsUserDfd.Tables[e.Parent.Parent.Text].Rows[e.Parent.Index]["Password"].ToString() != "")
 							{
 								szPassword = dsUserDfd.Tables[e.Parent.Parent.Text].Rows[e.Parent.Index]["Password"].ToString() ;
@@ -845,6 +846,8 @@ namespace AdamNET
 								szPassword = dsUserDfd.Tables[e.Parent.Parent.Text].Rows[e.Parent.Index]["Buffer"].ToString() ;
 								if( adamModbus.Configuration().IsValidPassword(szPassword) == true )
 									bRet = true ;
+								else
+									dsUserDfd.Tables[e.Parent.Parent.Text].Rows[e.Parent.Index]["Buffer"] = "BUFFnull" ;
 							}
 							else
 							{
@@ -1053,7 +1056,8 @@ namespace AdamNET
 						bool bRet = false ;
 						// A null entry means no password has been accepted yet in this session, so
 						// the dialog is shown. Once a password is accepted it is kept in the
-						// buffer and checked silently on later selections.
+						// buffer and checked silently on later selections, until the unit refuses
+						// it: then the buffer is cleared and the next selection shows the dialog.
 						if ( this.m_sPwdBuf[idx] == null )
 						{
 							Advantech.AdamForm.FormPassword frmPassword = new Advantech.AdamForm.FormPassword( ref adamModbus, null, this.Width, this.Height );
@@ -1069,6 +1073,8 @@ namespace AdamNET
 						{
 							bRet = true ;
 						}
+						else
+							this.m_sPwdBuf[idx] = null ;
 
 						if ( bRet == true )
 						{
