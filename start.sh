@@ -5,7 +5,7 @@
 # names); with the argument Lib5240 the motion plug-in starts on its own.
 set -e
 cd "$(dirname "$0")"
-out=003_Lib5240/bin/Debug/net48
+out=Lib5240/bin/Debug/net48
 root="$PWD/run"
 plug="$root/Adam.NET Utility/program/plug"
 mkdir -p "$plug"
@@ -17,7 +17,7 @@ key="$MONO_REGISTRY_PATH/LocalMachine/software/advantech/advantech adam.net util
 mkdir -p "$key"
 printf '<values>\n<value name="Path"\ntype="string">%s/</value>\n</values>\n' "$root" > "$key/values.xml"
 case "${1:-AdamNET}" in
-	AdamNET) exec mono 001_AdamNET/bin/Debug/net48/AdamNET.exe ;;
+	AdamNET) exec mono AdamNET/bin/Debug/net48/AdamNET.exe ;;
 	Lib5240) exec mono "$out/Lib5240.exe" ;;
 	*) echo "usage: $0 [AdamNET|Lib5240]" >&2; exit 2 ;;
 esac
