@@ -55,8 +55,7 @@ namespace AdamNET
 								// their scan time. The digital I/O forms further down are not
 								// given the main window size.
 								frmAdam5013_17_18_A5550 = new Advantech.Adam5550.FormAdam5013_17_18_A5550( ref statusBarMain, ref adamCtl, channel, adamType, this.m_ScanTime_A5550[0], this.Width, this.Height) ;
-								Form	dl01 = frmAdam5013_17_18_A5550;
-								this.panelMain.ScrollBarEnable( ref dl01 ) ;
+								this.panelMain.ScrollBarEnable( frmAdam5013_17_18_A5550 ) ;
 								frmAdam5013_17_18_A5550.Show() ;
 								break ;
 
@@ -65,15 +64,13 @@ namespace AdamNET
 							case Advantech.Adam.Adam5000Type.Adam5017U:
 							case Advantech.Adam.Adam5000Type.Adam5018P:
 								frmAdam5017H_17UH_18P_A5550 = new Advantech.Adam5550.FormAdam5017H_17UH_18P_A5550( ref statusBarMain, ref adamCtl, channel, adamType, this.m_ScanTime_A5550[0], this.Width, this.Height) ;
-								Form	dl00 = frmAdam5017H_17UH_18P_A5550;
-								this.panelMain.ScrollBarEnable( ref dl00 ) ;
+								this.panelMain.ScrollBarEnable( frmAdam5017H_17UH_18P_A5550 ) ;
 								frmAdam5017H_17UH_18P_A5550.Show() ;
 								break ;
 							
 							case Advantech.Adam.Adam5000Type.Adam5024:
 								frmAdam5024_A5550 = new Advantech.Adam5550.FormAdam5024_A5550( ref statusBarMain, ref adamCtl, channel, adamType, this.m_ScanTime_A5550[0], this.Width, this.Height) ;
-								Form	dl02 = frmAdam5024_A5550;
-								this.panelMain.ScrollBarEnable( ref dl02 ) ;
+								this.panelMain.ScrollBarEnable( frmAdam5024_A5550 ) ;
 								frmAdam5024_A5550.Show() ;
 								break ;
 
@@ -86,15 +83,13 @@ namespace AdamNET
 							case Advantech.Adam.Adam5000Type.Adam5068:
 							case Advantech.Adam.Adam5000Type.Adam5069:
 								frmAdam50XXDIO_A5550 = new Advantech.Adam5550.FormAdam50XXDIO_A5550( ref statusBarMain, ref adamCtl, channel, adamType, this.m_ScanTime_A5550[0]) ;
-								Form	dl03 = frmAdam50XXDIO_A5550;
-								this.panelMain.ScrollBarEnable( ref dl03 ) ;
+								this.panelMain.ScrollBarEnable( frmAdam50XXDIO_A5550 ) ;
 								frmAdam50XXDIO_A5550.Show() ;
 								break ;
 
 							case Advantech.Adam.Adam5000Type.Adam5053:
 								frmAdam50XXDIO_M_A5550 = new Advantech.Adam5550.FormAdam50XXDIO_M_A5550( ref statusBarMain, ref adamCtl, channel, adamType, this.m_ScanTime_A5550[0]) ;
-								Form	dl04 = frmAdam50XXDIO_M_A5550;
-								this.panelMain.ScrollBarEnable( ref dl04 ) ;
+								this.panelMain.ScrollBarEnable( frmAdam50XXDIO_M_A5550 ) ;
 								frmAdam50XXDIO_M_A5550.Show() ;
 								break ;
 
@@ -120,8 +115,7 @@ namespace AdamNET
 								treeView1.EndUpdate() ;
 
 								frmAdam5081_A5550 = new Advantech.Adam5550.FormAdam5081_A5550( ref statusBarMain, ref adamCtl, channel, adamType, this.m_ScanTime_A5550[0], this.Width, this.Height) ;
-								Form	dl05 = frmAdam5081_A5550;
-								this.panelMain.ScrollBarEnable( ref dl05 ) ;
+								this.panelMain.ScrollBarEnable( frmAdam5081_A5550 ) ;
 								frmAdam5081_A5550.Show() ;
 								break ;
 
@@ -129,8 +123,7 @@ namespace AdamNET
 								// This type cannot be set up here. The placeholder form only shows
 								// the message text.
 								frmUnKnownModule = new Advantech.AdamForm.FormUnKnownModule("ADAM-5202 AMONet Module only supports KW software.\nPlease switch to Multiprog Environment if need setting up and operating!") ;
-								Form	dl06 = frmUnKnownModule;
-								this.panelMain.ScrollBarEnable( ref dl06 ) ;
+								this.panelMain.ScrollBarEnable( frmUnKnownModule ) ;
 								frmUnKnownModule.Show() ;
 								break ;
 
@@ -145,8 +138,7 @@ namespace AdamNET
 								{
 									string	szLibName, szDllPath, szClassName, szLoadAssemble, szDllName ;
 									string[] a_szPath = null ;
-									string	str = @"\" ;
-									char[] charSeparators = str.ToCharArray();
+									char[] charSeparators = @"\".ToCharArray();
 
 									// The plug-in library is named after the module text in the
 									// second segment of the selected node's full path. That text
@@ -154,8 +146,7 @@ namespace AdamNET
 									// Example: a segment "WXYZ(...)" gives "LibWXYZ". If there are
 									// fewer than four characters before "(", or there is no "(",
 									// Substring throws and the catch below reports it.
-									string szTemp = (string)this.treeView1.SelectedNode.FullPath;	
-									a_szPath = szTemp.Split(charSeparators);
+									a_szPath = this.treeView1.SelectedNode.FullPath.Split(charSeparators);
 
 									int idx_a = a_szPath[1].IndexOf("(");
 									// If "(" is found at index 3 or lower, idx_a-4 is negative and
@@ -227,8 +218,7 @@ namespace AdamNET
 										// The plug-in form is kept in ProgForm so it can be
 										// reached later like the built-in module forms.
 										this.ProgForm = (Form)obj;
-										Form	dl07 = ProgForm;
-										this.panelMain.ScrollBarEnable( ref dl07 ) ;
+										this.panelMain.ScrollBarEnable( ProgForm ) ;
 										this.ProgForm.Show() ;
 									}
 									else
@@ -242,8 +232,7 @@ namespace AdamNET
 									// thrown inside the plug-in. All of them show the same status
 									// text along with the exception message.
 									statusBarMain.Text = "Failed to find the dll file of local system!";
-									string str1 = ee.Message ;
-									System.Windows.Forms.MessageBox.Show( str1 );
+									System.Windows.Forms.MessageBox.Show( ee.Message );
 								}
 								break ;
 						}
@@ -310,8 +299,7 @@ namespace AdamNET
 									treeView1.EndUpdate();
 
 									frmAdam5013_17_18 = new Advantech.AdamForm.FormAdam5013_17_18(ref statusBarMain, ref adamCom, channel, idx, adamType, comSet[port].ScanInterval, false, this.Width, this.Height) ;
-									Form	dl08 = frmAdam5013_17_18;
-									this.panelMain.ScrollBarEnable( ref dl08 ) ;
+									this.panelMain.ScrollBarEnable( frmAdam5013_17_18 ) ;
 									frmAdam5013_17_18.Show() ;
 									break ;
 
@@ -330,15 +318,13 @@ namespace AdamNET
 									treeView1.EndUpdate();
 
 									frmAdam5017H_17UH_18P = new Advantech.AdamForm.FormAdam5017H_17UH_18P(ref statusBarMain, ref adamCom, channel, idx, adamType, comSet[port].ScanInterval, false, this.Width, this.Height) ;
-									Form	dl09 = frmAdam5017H_17UH_18P;
-									this.panelMain.ScrollBarEnable( ref dl09 ) ;
+									this.panelMain.ScrollBarEnable( frmAdam5017H_17UH_18P ) ;
 									frmAdam5017H_17UH_18P.Show() ;
 									break ;
 							
 								case Advantech.Adam.Adam5000Type.Adam5024:
 									frmAdam5024 = new Advantech.AdamForm.FormAdam5024(ref statusBarMain, ref adamCom, channel, idx, adamType, comSet[port].ScanInterval, false, this.Width, this.Height) ;
-									Form	dl10 = frmAdam5024;
-									this.panelMain.ScrollBarEnable( ref dl10 ) ;
+									this.panelMain.ScrollBarEnable( frmAdam5024 ) ;
 									frmAdam5024.Show() ;									
 									break ;
 
@@ -351,8 +337,7 @@ namespace AdamNET
 								case Advantech.Adam.Adam5000Type.Adam5068:
 								case Advantech.Adam.Adam5000Type.Adam5069:
 									frmAdam50XXDIO = new Advantech.AdamForm.FormAdam50XXDIO( ref statusBarMain, ref adamCom, channel, idx, adamType, comSet[port].ScanInterval, false, this.Width, this.Height ) ;
-									Form	dl11 = frmAdam50XXDIO;
-									this.panelMain.ScrollBarEnable( ref dl11 ) ;
+									this.panelMain.ScrollBarEnable( frmAdam50XXDIO ) ;
 									frmAdam50XXDIO.Show() ;									
 									break ;
 
@@ -370,8 +355,7 @@ namespace AdamNET
 									treeView1.EndUpdate();
 
 									frmAdam5080 = new Advantech.AdamForm.FormAdam5080( ref statusBarMain, ref adamCom, channel, idx, adamType, comSet[port].ScanInterval, false, this.Width, this.Height ) ;
-									Form	dl12 = frmAdam5080;
-									this.panelMain.ScrollBarEnable( ref dl12 ) ;
+									this.panelMain.ScrollBarEnable( frmAdam5080 ) ;
 									frmAdam5080.Show() ;
 									break ;
 
@@ -399,8 +383,7 @@ namespace AdamNET
 									treeView1.EndUpdate();
 
 									frmAdam5081 = new Advantech.AdamForm.FormAdam5081( ref statusBarMain, ref adamCom, channel, idx, adamType, comSet[port].ScanInterval, false, this.Width, this.Height ) ;
-									Form	dl13 = frmAdam5081;
-									this.panelMain.ScrollBarEnable( ref dl13 ) ;
+									this.panelMain.ScrollBarEnable( frmAdam5081 ) ;
 									frmAdam5081.Show() ;
 									break ;
 							
@@ -419,8 +402,7 @@ namespace AdamNET
 									treeView1.EndUpdate();
 
 									frmAdam5000AI = new Advantech.AdamForm.FormAdam5000AI(ref statusBarMain, ref adamCom, channel, idx, adamType, comSet[port].ScanInterval, false, this.Width, this.Height) ;
-									Form	dl14 = frmAdam5000AI;
-									this.panelMain.ScrollBarEnable( ref dl14 ) ;
+									this.panelMain.ScrollBarEnable( frmAdam5000AI ) ;
 									frmAdam5000AI.Show() ;
 									break ;
 							}
@@ -458,23 +440,20 @@ namespace AdamNET
 								case Advantech.Adam.Adam5000Type.Adam5017:
 								case Advantech.Adam.Adam5000Type.Adam5018:
 									frmAdam5013_17_18 = new Advantech.AdamForm.FormAdam5013_17_18(ref statusBarMain, ref adamCom, channel, idx, adamType, comSet[port].ScanInterval, true, this.Width, this.Height) ;
-									Form	dl15 = frmAdam5013_17_18;
-									this.panelMain.ScrollBarEnable( ref dl15 ) ;
+									this.panelMain.ScrollBarEnable( frmAdam5013_17_18 ) ;
 									frmAdam5013_17_18.Show() ;
 									break ;
 
 								case Advantech.Adam.Adam5000Type.Adam5017H:
 								case Advantech.Adam.Adam5000Type.Adam5017UH:
 									frmAdam5017H_17UH_18P = new Advantech.AdamForm.FormAdam5017H_17UH_18P(ref statusBarMain, ref adamCom, channel, idx, adamType, comSet[port].ScanInterval, true, this.Width, this.Height) ;
-									Form	dl16 = frmAdam5017H_17UH_18P;
-									this.panelMain.ScrollBarEnable( ref dl16 ) ;
+									this.panelMain.ScrollBarEnable( frmAdam5017H_17UH_18P ) ;
 									frmAdam5017H_17UH_18P.Show() ;
 									break ;
 							
 								case Advantech.Adam.Adam5000Type.Adam5024:
 									frmAdam5024 = new Advantech.AdamForm.FormAdam5024(ref statusBarMain, ref adamCom, channel, idx, adamType, comSet[port].ScanInterval, true, this.Width, this.Height) ;
-									Form	dl17 = frmAdam5024;
-									this.panelMain.ScrollBarEnable( ref dl17 ) ;
+									this.panelMain.ScrollBarEnable( frmAdam5024 ) ;
 									frmAdam5024.Show() ;									
 									break ;
 
@@ -487,30 +466,26 @@ namespace AdamNET
 								case Advantech.Adam.Adam5000Type.Adam5068:
 								case Advantech.Adam.Adam5000Type.Adam5069:
 									frmAdam50XXDIO = new Advantech.AdamForm.FormAdam50XXDIO( ref statusBarMain, ref adamCom, channel, idx, adamType, comSet[port].ScanInterval, true, this.Width, this.Height ) ;
-									Form	dl18 = frmAdam50XXDIO;
-									this.panelMain.ScrollBarEnable( ref dl18 ) ;
+									this.panelMain.ScrollBarEnable( frmAdam50XXDIO ) ;
 									frmAdam50XXDIO.Show() ;									
 									break ;
 
 								case Advantech.Adam.Adam5000Type.Adam5080:
 									frmAdam5080 = new Advantech.AdamForm.FormAdam5080( ref statusBarMain, ref adamCom, channel, idx, adamType, comSet[port].ScanInterval, true, this.Width, this.Height ) ;
-									Form	dl19 = frmAdam5080;
-									this.panelMain.ScrollBarEnable( ref dl19 ) ;
+									this.panelMain.ScrollBarEnable( frmAdam5080 ) ;
 									frmAdam5080.Show() ;
 									break ;
 
 								case Advantech.Adam.Adam5000Type.Adam5081:
 									frmAdam5081 = new Advantech.AdamForm.FormAdam5081( ref statusBarMain, ref adamCom, channel, idx, adamType, comSet[port].ScanInterval, true, this.Width, this.Height ) ;
-									Form	dl20 = frmAdam5081;
-									this.panelMain.ScrollBarEnable( ref dl20 ) ;
+									this.panelMain.ScrollBarEnable( frmAdam5081 ) ;
 									frmAdam5081.Show() ;
 									break ;
 							
 								case Advantech.Adam.Adam5000Type.Adam5018P:
 								case Advantech.Adam.Adam5000Type.Adam5017U:
 									frmAdam5000AI = new Advantech.AdamForm.FormAdam5000AI(ref statusBarMain, ref adamCom, channel, idx, adamType, comSet[port].ScanInterval, true, this.Width, this.Height) ;
-									Form	dl21 = frmAdam5000AI;
-									this.panelMain.ScrollBarEnable( ref dl21 ) ;
+									this.panelMain.ScrollBarEnable( frmAdam5000AI ) ;
 									frmAdam5000AI.Show() ;
 									break ;
 							}
@@ -538,18 +513,18 @@ namespace AdamNET
 						// 500 for both values, 9600 baud, 8 data bits, no parity, 1 stop bit. The
 						// first value is used as the port timeout and the second as the form's
 						// scan interval.
-						int		iTmp1, iTmp2 ;
-						Advantech.Common.Baudrate	eTmp1 ;
-						Advantech.Common.Databits	eTmp2 ;
-						Advantech.Common.Parity		eTmp3 ;
-						Advantech.Common.Stopbits	eTmp4 ;
-						iTmp1 = 500 ;
-						iTmp2 = 500 ;
-						eTmp1 = Advantech.Common.Baudrate.baud_9600 ;
-						eTmp2 = Advantech.Common.Databits.eight ;
-						eTmp3 = Advantech.Common.Parity.none ;
-						eTmp4 = Advantech.Common.Stopbits.bit_1 ;
-						GetCOMsetting( ref iTmp1, ref iTmp2, ref eTmp1, ref eTmp2, ref eTmp3, ref eTmp4, dsUserDfd.Tables[e.Parent.Parent.Text].Rows[e.Parent.Index] ) ;
+						int		timeout, scanInterval ;
+						Advantech.Common.Baudrate	baudrate ;
+						Advantech.Common.Databits	databits ;
+						Advantech.Common.Parity		parity ;
+						Advantech.Common.Stopbits	stopbits ;
+						timeout = 500 ;
+						scanInterval = 500 ;
+						baudrate = Advantech.Common.Baudrate.baud_9600 ;
+						databits = Advantech.Common.Databits.eight ;
+						parity = Advantech.Common.Parity.none ;
+						stopbits = Advantech.Common.Stopbits.bit_1 ;
+						GetCOMsetting( ref timeout, ref scanInterval, ref baudrate, ref databits, ref parity, ref stopbits, dsUserDfd.Tables[e.Parent.Parent.Text].Rows[e.Parent.Index] ) ;
 
 						idx = System.Convert.ToInt32(e.Tag) ;
 						adamCom = new Advantech.Adam.AdamCom(port) ;
@@ -562,11 +537,11 @@ namespace AdamNET
 								adamCom.Checksum = false ;
 							else
 								adamCom.Checksum = true ;
-							adamCom.SetComPortState( eTmp1, eTmp2, eTmp3, eTmp4 ) ;
+							adamCom.SetComPortState( baudrate, databits, parity, stopbits ) ;
 						
-							// Only iTmp1, the timeout, is applied here. iTmp2 is passed on to the
+							// Only the timeout is applied here. scanInterval is passed on to the
 							// forms below.
-							adamCom.SetComPortTimeout( iTmp1, iTmp1, 0, iTmp1, 0 ) ;
+							adamCom.SetComPortTimeout( timeout, timeout, 0, timeout, 0 ) ;
 
 							e.Nodes.Clear() ;
 							adamType = this.GetAdam5000Type(e.Text) ;
@@ -587,9 +562,8 @@ namespace AdamNET
 									}
 									treeView1.EndUpdate();
 
-									frmAdam5013_17_18 = new Advantech.AdamForm.FormAdam5013_17_18(ref statusBarMain, ref adamCom, channel, idx, adamType, iTmp2, false, this.Width, this.Height) ;
-									Form	dl22 = frmAdam5013_17_18;
-									this.panelMain.ScrollBarEnable( ref dl22 ) ;
+									frmAdam5013_17_18 = new Advantech.AdamForm.FormAdam5013_17_18(ref statusBarMain, ref adamCom, channel, idx, adamType, scanInterval, false, this.Width, this.Height) ;
+									this.panelMain.ScrollBarEnable( frmAdam5013_17_18 ) ;
 									frmAdam5013_17_18.Show() ;
 									break ;
 
@@ -607,16 +581,14 @@ namespace AdamNET
 									}
 									treeView1.EndUpdate();
 
-									frmAdam5017H_17UH_18P = new Advantech.AdamForm.FormAdam5017H_17UH_18P(ref statusBarMain, ref adamCom, channel, idx, adamType, iTmp2, false, this.Width, this.Height) ;
-									Form	dl23 = frmAdam5017H_17UH_18P;
-									this.panelMain.ScrollBarEnable( ref dl23 ) ;
+									frmAdam5017H_17UH_18P = new Advantech.AdamForm.FormAdam5017H_17UH_18P(ref statusBarMain, ref adamCom, channel, idx, adamType, scanInterval, false, this.Width, this.Height) ;
+									this.panelMain.ScrollBarEnable( frmAdam5017H_17UH_18P ) ;
 									frmAdam5017H_17UH_18P.Show() ;
 									break ;
 							
 								case Advantech.Adam.Adam5000Type.Adam5024:
-									frmAdam5024 = new Advantech.AdamForm.FormAdam5024(ref statusBarMain, ref adamCom, channel, idx, adamType, iTmp2, false, this.Width, this.Height) ;
-									Form	dl24 = frmAdam5024;
-									this.panelMain.ScrollBarEnable( ref dl24 ) ;
+									frmAdam5024 = new Advantech.AdamForm.FormAdam5024(ref statusBarMain, ref adamCom, channel, idx, adamType, scanInterval, false, this.Width, this.Height) ;
+									this.panelMain.ScrollBarEnable( frmAdam5024 ) ;
 									frmAdam5024.Show() ;									
 									break ;
 
@@ -628,9 +600,8 @@ namespace AdamNET
 								case Advantech.Adam.Adam5000Type.Adam5060:
 								case Advantech.Adam.Adam5000Type.Adam5068:
 								case Advantech.Adam.Adam5000Type.Adam5069:
-									frmAdam50XXDIO = new Advantech.AdamForm.FormAdam50XXDIO( ref statusBarMain, ref adamCom, channel, idx, adamType, iTmp2, false, this.Width, this.Height ) ;
-									Form	dl25 = frmAdam50XXDIO;
-									this.panelMain.ScrollBarEnable( ref dl25 ) ;
+									frmAdam50XXDIO = new Advantech.AdamForm.FormAdam50XXDIO( ref statusBarMain, ref adamCom, channel, idx, adamType, scanInterval, false, this.Width, this.Height ) ;
+									this.panelMain.ScrollBarEnable( frmAdam50XXDIO ) ;
 									frmAdam50XXDIO.Show() ;									
 									break ;
 
@@ -647,9 +618,8 @@ namespace AdamNET
 									}
 									treeView1.EndUpdate();
 
-									frmAdam5080 = new Advantech.AdamForm.FormAdam5080( ref statusBarMain, ref adamCom, channel, idx, adamType, iTmp2, false, this.Width, this.Height ) ;
-									Form	dl26 = frmAdam5080;
-									this.panelMain.ScrollBarEnable( ref dl26 ) ;
+									frmAdam5080 = new Advantech.AdamForm.FormAdam5080( ref statusBarMain, ref adamCom, channel, idx, adamType, scanInterval, false, this.Width, this.Height ) ;
+									this.panelMain.ScrollBarEnable( frmAdam5080 ) ;
 									frmAdam5080.Show() ;
 									break ;
 
@@ -676,9 +646,8 @@ namespace AdamNET
 									}
 									treeView1.EndUpdate();
 
-									frmAdam5081 = new Advantech.AdamForm.FormAdam5081( ref statusBarMain, ref adamCom, channel, idx, adamType, iTmp2, false, this.Width, this.Height ) ;
-									Form	dl27 = frmAdam5081;
-									this.panelMain.ScrollBarEnable( ref dl27 ) ;
+									frmAdam5081 = new Advantech.AdamForm.FormAdam5081( ref statusBarMain, ref adamCom, channel, idx, adamType, scanInterval, false, this.Width, this.Height ) ;
+									this.panelMain.ScrollBarEnable( frmAdam5081 ) ;
 									frmAdam5081.Show() ;
 									break ;
 							
@@ -696,9 +665,8 @@ namespace AdamNET
 									}
 									treeView1.EndUpdate();
 
-									frmAdam5000AI = new Advantech.AdamForm.FormAdam5000AI(ref statusBarMain, ref adamCom, channel, idx, adamType, iTmp2, false, this.Width, this.Height) ;
-									Form	dl28 = frmAdam5000AI;
-									this.panelMain.ScrollBarEnable( ref dl28 ) ;
+									frmAdam5000AI = new Advantech.AdamForm.FormAdam5000AI(ref statusBarMain, ref adamCom, channel, idx, adamType, scanInterval, false, this.Width, this.Height) ;
+									this.panelMain.ScrollBarEnable( frmAdam5000AI ) ;
 									frmAdam5000AI.Show() ;
 									break ;
 							}
@@ -716,18 +684,18 @@ namespace AdamNET
 						port    = System.Convert.ToInt32(dsUserDfd.Tables[e.Parent.Parent.Text].Rows[e.Parent.Index]["ComPort"].ToString()) ;
 						channel = System.Convert.ToInt32(dsUserDfd.Tables[e.Parent.Parent.Text].Rows[e.Parent.Index]["Address"].ToString()) ;
 
-						int		iTmp1, iTmp2 ;
-						Advantech.Common.Baudrate	eTmp1 ;
-						Advantech.Common.Databits	eTmp2 ;
-						Advantech.Common.Parity		eTmp3 ;
-						Advantech.Common.Stopbits	eTmp4 ;
-						iTmp1 = 500 ;
-						iTmp2 = 500 ;
-						eTmp1 = Advantech.Common.Baudrate.baud_9600 ;
-						eTmp2 = Advantech.Common.Databits.eight ;
-						eTmp3 = Advantech.Common.Parity.none ;
-						eTmp4 = Advantech.Common.Stopbits.bit_1 ;
-						GetCOMsetting( ref iTmp1, ref iTmp2, ref eTmp1, ref eTmp2, ref eTmp3, ref eTmp4, dsUserDfd.Tables[e.Parent.Parent.Text].Rows[e.Parent.Index] ) ;
+						int		timeout, scanInterval ;
+						Advantech.Common.Baudrate	baudrate ;
+						Advantech.Common.Databits	databits ;
+						Advantech.Common.Parity		parity ;
+						Advantech.Common.Stopbits	stopbits ;
+						timeout = 500 ;
+						scanInterval = 500 ;
+						baudrate = Advantech.Common.Baudrate.baud_9600 ;
+						databits = Advantech.Common.Databits.eight ;
+						parity = Advantech.Common.Parity.none ;
+						stopbits = Advantech.Common.Stopbits.bit_1 ;
+						GetCOMsetting( ref timeout, ref scanInterval, ref baudrate, ref databits, ref parity, ref stopbits, dsUserDfd.Tables[e.Parent.Parent.Text].Rows[e.Parent.Index] ) ;
 
 						idx = System.Convert.ToInt32(e.Tag) ;
 						adamCom = new Advantech.Adam.AdamCom(port) ;
@@ -740,9 +708,9 @@ namespace AdamNET
 								adamCom.Checksum = false ;
 							else
 								adamCom.Checksum = true ;
-							adamCom.SetComPortState( eTmp1, eTmp2, eTmp3, eTmp4 ) ;
+							adamCom.SetComPortState( baudrate, databits, parity, stopbits ) ;
 						
-							adamCom.SetComPortTimeout( iTmp1, iTmp1, 0, iTmp1, 0 ) ;
+							adamCom.SetComPortTimeout( timeout, timeout, 0, timeout, 0 ) ;
 
 							e.Nodes.Clear() ;
 							adamType = this.GetAdam5000Type(e.Text) ;
@@ -751,24 +719,21 @@ namespace AdamNET
 								case Advantech.Adam.Adam5000Type.Adam5013:
 								case Advantech.Adam.Adam5000Type.Adam5017:
 								case Advantech.Adam.Adam5000Type.Adam5018:
-									frmAdam5013_17_18 = new Advantech.AdamForm.FormAdam5013_17_18(ref statusBarMain, ref adamCom, channel, idx, adamType, iTmp2, true, this.Width, this.Height) ;
-									Form	dl29 = frmAdam5013_17_18;
-									this.panelMain.ScrollBarEnable( ref dl29 ) ;
+									frmAdam5013_17_18 = new Advantech.AdamForm.FormAdam5013_17_18(ref statusBarMain, ref adamCom, channel, idx, adamType, scanInterval, true, this.Width, this.Height) ;
+									this.panelMain.ScrollBarEnable( frmAdam5013_17_18 ) ;
 									frmAdam5013_17_18.Show() ;
 									break ;
 
 								case Advantech.Adam.Adam5000Type.Adam5017H:
 								case Advantech.Adam.Adam5000Type.Adam5017UH:
-									frmAdam5017H_17UH_18P = new Advantech.AdamForm.FormAdam5017H_17UH_18P(ref statusBarMain, ref adamCom, channel, idx, adamType, iTmp2, true, this.Width, this.Height) ;
-									Form	dl30 = frmAdam5017H_17UH_18P;
-									this.panelMain.ScrollBarEnable( ref dl30 ) ;
+									frmAdam5017H_17UH_18P = new Advantech.AdamForm.FormAdam5017H_17UH_18P(ref statusBarMain, ref adamCom, channel, idx, adamType, scanInterval, true, this.Width, this.Height) ;
+									this.panelMain.ScrollBarEnable( frmAdam5017H_17UH_18P ) ;
 									frmAdam5017H_17UH_18P.Show() ;
 									break ;
 							
 								case Advantech.Adam.Adam5000Type.Adam5024:
-									frmAdam5024 = new Advantech.AdamForm.FormAdam5024(ref statusBarMain, ref adamCom, channel, idx, adamType, iTmp2, true, this.Width, this.Height) ;
-									Form	dl31 = frmAdam5024;
-									this.panelMain.ScrollBarEnable( ref dl31 ) ;
+									frmAdam5024 = new Advantech.AdamForm.FormAdam5024(ref statusBarMain, ref adamCom, channel, idx, adamType, scanInterval, true, this.Width, this.Height) ;
+									this.panelMain.ScrollBarEnable( frmAdam5024 ) ;
 									frmAdam5024.Show() ;									
 									break ;
 
@@ -780,31 +745,27 @@ namespace AdamNET
 								case Advantech.Adam.Adam5000Type.Adam5060:
 								case Advantech.Adam.Adam5000Type.Adam5068:
 								case Advantech.Adam.Adam5000Type.Adam5069:
-									frmAdam50XXDIO = new Advantech.AdamForm.FormAdam50XXDIO( ref statusBarMain, ref adamCom, channel, idx, adamType, iTmp2, true, this.Width, this.Height ) ;
-									Form	dl32 = frmAdam50XXDIO;
-									this.panelMain.ScrollBarEnable( ref dl32 ) ;
+									frmAdam50XXDIO = new Advantech.AdamForm.FormAdam50XXDIO( ref statusBarMain, ref adamCom, channel, idx, adamType, scanInterval, true, this.Width, this.Height ) ;
+									this.panelMain.ScrollBarEnable( frmAdam50XXDIO ) ;
 									frmAdam50XXDIO.Show() ;									
 									break ;
 
 								case Advantech.Adam.Adam5000Type.Adam5080:
-									frmAdam5080 = new Advantech.AdamForm.FormAdam5080( ref statusBarMain, ref adamCom, channel, idx, adamType, iTmp2, true, this.Width, this.Height ) ;
-									Form	dl33 = frmAdam5080;
-									this.panelMain.ScrollBarEnable( ref dl33 ) ;
+									frmAdam5080 = new Advantech.AdamForm.FormAdam5080( ref statusBarMain, ref adamCom, channel, idx, adamType, scanInterval, true, this.Width, this.Height ) ;
+									this.panelMain.ScrollBarEnable( frmAdam5080 ) ;
 									frmAdam5080.Show() ;
 									break ;
 
 								case Advantech.Adam.Adam5000Type.Adam5081:
-									frmAdam5081 = new Advantech.AdamForm.FormAdam5081( ref statusBarMain, ref adamCom, channel, idx, adamType, iTmp2, true, this.Width, this.Height ) ;
-									Form	dl34 = frmAdam5081;
-									this.panelMain.ScrollBarEnable( ref dl34 ) ;
+									frmAdam5081 = new Advantech.AdamForm.FormAdam5081( ref statusBarMain, ref adamCom, channel, idx, adamType, scanInterval, true, this.Width, this.Height ) ;
+									this.panelMain.ScrollBarEnable( frmAdam5081 ) ;
 									frmAdam5081.Show() ;
 									break ;
 							
 								case Advantech.Adam.Adam5000Type.Adam5018P:
 								case Advantech.Adam.Adam5000Type.Adam5017U:
-									frmAdam5000AI = new Advantech.AdamForm.FormAdam5000AI(ref statusBarMain, ref adamCom, channel, idx, adamType, iTmp2, true, this.Width, this.Height) ;
-									Form	dl35 = frmAdam5000AI;
-									this.panelMain.ScrollBarEnable( ref dl35 ) ;
+									frmAdam5000AI = new Advantech.AdamForm.FormAdam5000AI(ref statusBarMain, ref adamCom, channel, idx, adamType, scanInterval, true, this.Width, this.Height) ;
+									this.panelMain.ScrollBarEnable( frmAdam5000AI ) ;
 									frmAdam5000AI.Show() ;
 									break ;
 							}
@@ -896,8 +857,7 @@ namespace AdamNET
 										// Network forms get m_iTimeout instead of a scan interval,
 										// and they take no flag argument.
 										frmAdam5013_17_18 = new Advantech.AdamForm.FormAdam5013_17_18( ref statusBarMain, ref adamUDP, ref adamModbus, channel, adamType, m_iTimeout, this.Width, this.Height ) ;
-										Form	dl36 = frmAdam5013_17_18;
-										this.panelMain.ScrollBarEnable( ref dl36 ) ;
+										this.panelMain.ScrollBarEnable( frmAdam5013_17_18 ) ;
 										frmAdam5013_17_18.Show() ;
 										break ;
 
@@ -916,15 +876,13 @@ namespace AdamNET
 										treeView1.EndUpdate();
 
 										frmAdam5017H_17UH_18P = new Advantech.AdamForm.FormAdam5017H_17UH_18P( ref statusBarMain, ref adamUDP, ref adamModbus, channel, adamType, m_iTimeout, this.Width, this.Height ) ;
-										Form	dl37 = frmAdam5017H_17UH_18P;
-										this.panelMain.ScrollBarEnable( ref dl37 ) ;
+										this.panelMain.ScrollBarEnable( frmAdam5017H_17UH_18P ) ;
 										frmAdam5017H_17UH_18P.Show() ;
 										break ;
 							
 									case Advantech.Adam.Adam5000Type.Adam5024:
 										frmAdam5024 = new Advantech.AdamForm.FormAdam5024(ref statusBarMain, ref adamUDP, ref adamModbus, channel, adamType, m_iTimeout, this.Width, this.Height) ;
-										Form	dl38 = frmAdam5024;
-										this.panelMain.ScrollBarEnable( ref dl38 ) ;
+										this.panelMain.ScrollBarEnable( frmAdam5024 ) ;
 										frmAdam5024.Show() ;									
 										break ;
 
@@ -937,8 +895,7 @@ namespace AdamNET
 									case Advantech.Adam.Adam5000Type.Adam5068:
 									case Advantech.Adam.Adam5000Type.Adam5069:
 										frmAdam50XXDIO = new Advantech.AdamForm.FormAdam50XXDIO( ref statusBarMain, ref adamUDP, ref adamModbus, channel, adamType, m_iTimeout, this.Width, this.Height ) ;
-										Form	dl39 = frmAdam50XXDIO;
-										this.panelMain.ScrollBarEnable( ref dl39 ) ;
+										this.panelMain.ScrollBarEnable( frmAdam50XXDIO ) ;
 										frmAdam50XXDIO.Show() ;									
 										break ;
 
@@ -956,8 +913,7 @@ namespace AdamNET
 										treeView1.EndUpdate();
 
 										frmAdam5080 = new Advantech.AdamForm.FormAdam5080( ref statusBarMain, ref adamUDP, ref adamModbus, channel, adamType, m_iTimeout, this.Width, this.Height ) ;
-										Form	dl40 = frmAdam5080;
-										this.panelMain.ScrollBarEnable( ref dl40 ) ;
+										this.panelMain.ScrollBarEnable( frmAdam5080 ) ;
 										frmAdam5080.Show() ;
 										break ;
 
@@ -995,8 +951,7 @@ namespace AdamNET
 											treeView1.EndUpdate();
 
 											frmAdam5081 = new Advantech.AdamForm.FormAdam5081( ref statusBarMain, ref adamUDP, ref adamModbus, channel, adamType, m_iTimeout, this.Width, this.Height ) ;											
-											Form	dl41 = frmAdam5081;
-											this.panelMain.ScrollBarEnable( ref dl41 ) ;
+											this.panelMain.ScrollBarEnable( frmAdam5081 ) ;
 											frmAdam5081.Show() ;
 										}
 										else
@@ -1018,8 +973,7 @@ namespace AdamNET
 										treeView1.EndUpdate();
 
 										frmAdam5000AI = new Advantech.AdamForm.FormAdam5000AI(ref statusBarMain, ref adamUDP, ref adamModbus, channel, adamType, m_iTimeout, this.Width, this.Height) ;
-										Form	dl42 = frmAdam5000AI;
-										this.panelMain.ScrollBarEnable( ref dl42 ) ;
+										this.panelMain.ScrollBarEnable( frmAdam5000AI ) ;
 										frmAdam5000AI.Show() ;
 										break ;
 								}
@@ -1101,8 +1055,7 @@ namespace AdamNET
 									treeView1.EndUpdate();
 
 									frmAdam5013_17_18 = new Advantech.AdamForm.FormAdam5013_17_18( ref statusBarMain, ref adamUDP, ref adamModbus, channel, adamType, m_iTimeout, this.Width, this.Height ) ;
-									Form	dl43 = frmAdam5013_17_18;
-									this.panelMain.ScrollBarEnable( ref dl43 ) ;
+									this.panelMain.ScrollBarEnable( frmAdam5013_17_18 ) ;
 									frmAdam5013_17_18.Show() ;
 									break ;
 
@@ -1124,15 +1077,13 @@ namespace AdamNET
 									treeView1.EndUpdate();
 
 									frmAdam5017H_17UH_18P = new Advantech.AdamForm.FormAdam5017H_17UH_18P( ref statusBarMain, ref adamUDP, ref adamModbus, channel, adamType, m_iTimeout, this.Width, this.Height ) ;
-									Form	dl44 = frmAdam5017H_17UH_18P;
-									this.panelMain.ScrollBarEnable( ref dl44 ) ;
+									this.panelMain.ScrollBarEnable( frmAdam5017H_17UH_18P ) ;
 									frmAdam5017H_17UH_18P.Show() ;
 									break ;
 							
 								case Advantech.Adam.Adam5000Type.Adam5024:
 									frmAdam5024 = new Advantech.AdamForm.FormAdam5024(ref statusBarMain, ref adamUDP, ref adamModbus, channel, adamType, m_iTimeout, this.Width, this.Height) ;
-									Form	dl45 = frmAdam5024;
-									this.panelMain.ScrollBarEnable( ref dl45 ) ;
+									this.panelMain.ScrollBarEnable( frmAdam5024 ) ;
 									frmAdam5024.Show() ;									
 									break ;
 
@@ -1145,8 +1096,7 @@ namespace AdamNET
 								case Advantech.Adam.Adam5000Type.Adam5068:
 								case Advantech.Adam.Adam5000Type.Adam5069:
 									frmAdam50XXDIO = new Advantech.AdamForm.FormAdam50XXDIO( ref statusBarMain, ref adamUDP, ref adamModbus, channel, adamType, m_iTimeout, this.Width, this.Height ) ;
-									Form	dl46 = frmAdam50XXDIO;
-									this.panelMain.ScrollBarEnable( ref dl46 ) ;
+									this.panelMain.ScrollBarEnable( frmAdam50XXDIO ) ;
 									frmAdam50XXDIO.Show() ;									
 									break ;
 
@@ -1164,8 +1114,7 @@ namespace AdamNET
 									treeView1.EndUpdate();
 
 									frmAdam5080 = new Advantech.AdamForm.FormAdam5080( ref statusBarMain, ref adamUDP, ref adamModbus, channel, adamType, m_iTimeout, this.Width, this.Height ) ;
-									Form	dl47 = frmAdam5080;
-									this.panelMain.ScrollBarEnable( ref dl47 ) ;
+									this.panelMain.ScrollBarEnable( frmAdam5080 ) ;
 									frmAdam5080.Show() ;
 									break ;
 
@@ -1199,8 +1148,7 @@ namespace AdamNET
 										treeView1.EndUpdate();
 
 										frmAdam5081 = new Advantech.AdamForm.FormAdam5081( ref statusBarMain, ref adamUDP, ref adamModbus, channel, adamType, m_iTimeout, this.Width, this.Height ) ;
-										Form	dl48 = frmAdam5081;
-										this.panelMain.ScrollBarEnable( ref dl48 ) ;
+										this.panelMain.ScrollBarEnable( frmAdam5081 ) ;
 										frmAdam5081.Show() ;
 									}
 									else
@@ -1222,8 +1170,7 @@ namespace AdamNET
 									treeView1.EndUpdate();
 
 									frmAdam5000AI = new Advantech.AdamForm.FormAdam5000AI(ref statusBarMain, ref adamUDP, ref adamModbus, channel, adamType, m_iTimeout, this.Width, this.Height) ;
-									Form	dl49 = frmAdam5000AI;
-									this.panelMain.ScrollBarEnable( ref dl49 ) ;
+									this.panelMain.ScrollBarEnable( frmAdam5000AI ) ;
 									frmAdam5000AI.Show() ;
 									break ;
 							}

@@ -146,8 +146,7 @@ namespace AdamNET
 					if (adamCom.OpenComPort())
 					{
 						frmCom = new FormCOMSetting(comSet[port]);
-						Form f = frmCom;
-						this.panelMain.ScrollBarEnable(ref f);
+						this.panelMain.ScrollBarEnable(frmCom);
 						frmCom.Show();
 					}
 					else
@@ -224,8 +223,7 @@ namespace AdamNET
 		private void treeViewAfterSelect_4k6k(System.Windows.Forms.TreeNode e)
 		{
 			frmUnKnownModule = new Advantech.AdamForm.FormUnKnownModule(e.Text + " has no setting page in this program.");
-			Form f = frmUnKnownModule;
-			this.panelMain.ScrollBarEnable(ref f);
+			this.panelMain.ScrollBarEnable(frmUnKnownModule);
 			frmUnKnownModule.Show();
 		}
 

@@ -22,7 +22,7 @@ namespace AdamNET
 			this.AutoScrollPosition = new System.Drawing.Point(0, 0);
 		}
 
-		public void ScrollBarEnable(ref Form form)
+		public void ScrollBarEnable(Form form)
 		{
 			m_Form = form;
 			form.TopLevel = false;
