@@ -389,7 +389,7 @@ namespace Lib5240
 			base.Dispose( disposing );
 		}
 
-		#region "Window Fomr Designer generated code"
+		#region "Windows Form Designer generated code"
 		/// <summary>
 		/// This method is required for Windows Forms designer support.
 		/// Do not change the method contents inside the source code editor. The Forms designer might
@@ -2068,7 +2068,7 @@ namespace Lib5240
 		private void btnStop_Click(object sender, System.EventArgs e)
 		{
 			// The error is cleared first, and Stop is then issued in every case.
-			if(Convert.ToString(CmyAxis[SelectedAxis].GetAxisState()) == AxisState.STA_AX_ERROR_STOP.ToString())
+			if(CmyAxis[SelectedAxis].GetAxisState() == AxisState.STA_AX_ERROR_STOP.ToString())
 				CmyAxis[SelectedAxis].ResetError();
 
 			CmyAxis[SelectedAxis].Stop();
@@ -2078,10 +2078,10 @@ namespace Lib5240
 		{
 			// An axis in error stop is reset first. A move is issued only once the axis reports
 			// ready, and otherwise the click does nothing.
-			if(Convert.ToString(CmyAxis[SelectedAxis].GetAxisState()) == AxisState.STA_AX_ERROR_STOP.ToString())
+			if(CmyAxis[SelectedAxis].GetAxisState() == AxisState.STA_AX_ERROR_STOP.ToString())
 				CmyAxis[SelectedAxis].ResetError();
 
-			if(Convert.ToString(CmyAxis[SelectedAxis].GetAxisState()) != AxisState.STA_AX_READY.ToString())
+			if(CmyAxis[SelectedAxis].GetAxisState() != AxisState.STA_AX_READY.ToString())
 				return;
 
 			if(rdoPtoPMove.Checked == true)
@@ -2102,10 +2102,10 @@ namespace Lib5240
 
 		private void btnGoPositive_Click(object sender, System.EventArgs e)
 		{
-			if(Convert.ToString(CmyAxis[SelectedAxis].GetAxisState()) == AxisState.STA_AX_ERROR_STOP.ToString())
+			if(CmyAxis[SelectedAxis].GetAxisState() == AxisState.STA_AX_ERROR_STOP.ToString())
 				CmyAxis[SelectedAxis].ResetError();
 
-			if(Convert.ToString(CmyAxis[SelectedAxis].GetAxisState()) != AxisState.STA_AX_READY.ToString())
+			if(CmyAxis[SelectedAxis].GetAxisState() != AxisState.STA_AX_READY.ToString())
 				return;
 
 			if(rdoPtoPMove.Checked == true)
@@ -2130,7 +2130,7 @@ namespace Lib5240
 				txbCommand.Text = Convert.ToString(CmyAxis[SelectedAxis].CommandCounter);
 				txbFeedback.Text = Convert.ToString(CmyAxis[SelectedAxis].FeedbackCounter);
 				txbCmdVelocity.Text = Convert.ToString(CmyAxis[SelectedAxis].CmdVelocity);
-				txbAxisState.Text = Convert.ToString(CmyAxis[SelectedAxis].GetAxisState());
+				txbAxisState.Text = CmyAxis[SelectedAxis].GetAxisState();
 
 				UInt32 io_status = CmyAxis[SelectedAxis].MotionIOStatus();
 				for(int i = 0; i < 18; ++i)
@@ -2144,7 +2144,7 @@ namespace Lib5240
 					// Tests bit i of the status word. For example, i = 13 gives the mask 8192
 					// (0x2000). When the bit is set the LED shows image 1, otherwise image 0.
 					if((io_status & 
-						(uint)Math.Pow(2, (double)i)) == (uint)Math.Pow(2, (double)i))
+						(uint)Math.Pow(2, i)) == (uint)Math.Pow(2, i))
 						((PictureBox)LedArray[i]).Image = imageLEDList.Images[1];
 					else
 						((PictureBox)LedArray[i]).Image = imageLEDList.Images[0];
@@ -2237,7 +2237,7 @@ namespace Lib5240
 			foreach(CAxisObject o in CmyAxis)
 			{
 				// Axis state is compared by its name text, as in the move and stop handlers.
-				if(System.Convert.ToString(o.GetAxisState()) == AxisState.STA_AX_ERROR_STOP.ToString())
+				if(o.GetAxisState() == AxisState.STA_AX_ERROR_STOP.ToString())
 					o.ResetError();
 				o.Stop();
 			}

@@ -158,8 +158,6 @@ namespace CCommMotion
 
         public bool AxisOpen()
         {
-            int sizeof_uint = Marshal.SizeOf(typeof(uint));
-            int sizeof_double = Marshal.SizeOf(typeof(double));
             // The device state was copied when this object was constructed. If the device is
             // opened afterwards, this axis still refuses to open until it is constructed again.
             if (!m_bParentsDeviceInit)
@@ -338,7 +336,7 @@ namespace CCommMotion
             }
             else
             {
-                MessageBox.Show(("Error Code[" + Convert.ToString(ret, 16)) + "]:" + (ErrorCode)(int)ret, "ADAM5240", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
+                MessageBox.Show(("Error Code[" + Convert.ToString(ret, 16)) + "]:" + (ErrorCode)ret, "ADAM5240", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
                 return false;
             }
         }
@@ -409,7 +407,7 @@ namespace CCommMotion
                 return;
             }
             uint Result;
-            Result = Motion.mAcm_AxHome(m_AxisHandle, (uint)direction);
+            Result = Motion.mAcm_AxHome(m_AxisHandle, direction);
             if (!ADM_SUCCESS(Result))
             {
                 return;
@@ -441,13 +439,13 @@ namespace CCommMotion
       
             bool HomingTimeofExceptionFlag=false;
             long HomingTimeInMilliseconds;	
-            double m_speedDifferential=VelHigh-VelLow;
+            double speedDifferential=VelHigh-VelLow;
 
             // Expected homing time in ms from the deceleration ramp: (VelHigh - VelLow) * 2 / Dec
             // * 1000. With the constructor defaults (5000 - 100) * 2 / 50000 * 1000 = 196 ms. It
             // reads the live controller values, so changing speed or Dec before homing changes the
             // timeout.
-            long HomingTimeOfException = Convert.ToInt64(m_speedDifferential*2/Dec*1000);//计算home动作理论时间
+            long HomingTimeOfException = Convert.ToInt64(speedDifferential*2/Dec*1000);//计算home动作理论时间
             long HomingStartTime = DateTime.Now.Ticks;
             long HomingStopTime;
 

@@ -53,7 +53,7 @@ namespace CCommMotion
                 // The length is passed by reference, so it is reset to 4, the size of a uint,
                 // before every read. A failed read gives 0, not a value left from another read.
                 m_ParaLengthUint = 4;
-                if (Motion.mAcm_GetProperty(m_DeviceHandle, 1u, ref m_TempValue, ref m_ParaLengthUint) != 0)
+                if (Motion.mAcm_GetProperty(m_DeviceHandle, (uint)PropertyID.FT_DevAxesCount, ref m_TempValue, ref m_ParaLengthUint) != 0)
                     return 0;
                 return (m_TempValue);
             }
@@ -64,7 +64,7 @@ namespace CCommMotion
             get
             {
                 m_ParaLengthUint = 4;
-                if (Motion.mAcm_GetProperty(m_DeviceHandle, 2u, ref m_TempValue, ref m_ParaLengthUint) != 0)
+                if (Motion.mAcm_GetProperty(m_DeviceHandle, (uint)PropertyID.FT_DevFunctionMap, ref m_TempValue, ref m_ParaLengthUint) != 0)
                     return 0;
                 return (m_TempValue);
             }
@@ -74,7 +74,7 @@ namespace CCommMotion
             get
             {
                 m_ParaLengthUint = 4;
-                if (Motion.mAcm_GetProperty(m_DeviceHandle, 201u, ref m_TempValue, ref m_ParaLengthUint) != 0)
+                if (Motion.mAcm_GetProperty(m_DeviceHandle, (uint)PropertyID.CFG_DevBoardID, ref m_TempValue, ref m_ParaLengthUint) != 0)
                     return 0;
                 return (m_TempValue);
             }
