@@ -20,13 +20,12 @@ namespace Lib5240
 
         public TreeNodeCollection GetTreeNodes(string DeviceFullPath)
         {
-            string[] temp = null;
+            string[] pathParts = null;
             const string token = "S)";
-            char[] cTemp = token.ToCharArray();
-            // Splitting on the characters 'S' and ')' leaves the slot digits in temp[1]. A path
+            // Splitting on the characters 'S' and ')' leaves the slot digits in pathParts[1]. A path
             // with no 'S' fails here, and non-digit text fails on the next line.
-            temp = DeviceFullPath.Split(cTemp);
-            m_SlotNumber = Convert.ToUInt16(temp[1]);
+            pathParts = DeviceFullPath.Split(token.ToCharArray());
+            m_SlotNumber = Convert.ToUInt16(pathParts[1]);
             // The slot's decimal digits go into a hex string, so slot 3 gives "01003000", which is
             // 0x01003000.
             m_DeviceNumber = UInt32.Parse("0100" + Convert.ToString(m_SlotNumber) + "000", NumberStyles.HexNumber);

@@ -149,15 +149,15 @@ namespace Lib5240
 		public static string[] GetSubKeyList(uint rootKey, string keyName)
 		{
 			uint hKey = 0;
-			int i, j, iValue, lpcbName, lpReserved;
+			int i, lpcbName, iValue, lpcbClass, dwIndex;
 			string buffer, lpClass;
 			FILETIME fileTime;
 
-			j = 100;
-			buffer = ""; buffer = buffer.PadLeft(j);
-
 			lpcbName = 100;
-			lpClass = ""; lpClass = lpClass.PadLeft(lpcbName);
+			buffer = ""; buffer = buffer.PadLeft(lpcbName);
+
+			lpcbClass = 100;
+			lpClass = ""; lpClass = lpClass.PadLeft(lpcbClass);
 
 			fileTime.intLow = 0; fileTime.intHigh = 0;
 
@@ -169,24 +169,24 @@ namespace Lib5240
 				iValue = CoreDll.RegOpenKeyEx(rootKey, keyName, 0, 0, ref hKey);
 				if (iValue == 0)
 				{
-					lpReserved = 0;
+					dwIndex = 0;
 					for (i = 0; i < 255; i++)
 					{
 						// The sizes are in/out: each call gets the whole buffers again.
-						j = 100;
 						lpcbName = 100;
-						int lp = CoreDll.RegEnumKeyEx(hKey, lpReserved, buffer, ref j, 0, lpClass, ref lpcbName, ref fileTime);
+						lpcbClass = 100;
+						int iResult = CoreDll.RegEnumKeyEx(hKey, dwIndex, buffer, ref lpcbName, 0, lpClass, ref lpcbClass, ref fileTime);
 						// Any code but success, including the end of the list and a name longer
 						// than the buffer, stops the loop and returns the names gathered so far.
-						if (lp != CoreDll.ERROR_SUCCESS)
+						if (iResult != CoreDll.ERROR_SUCCESS)
 						{
 							return sRet;
 						}
 						else
 						{
-							// j is the length of the name written at the start of the buffer.
-							sRet[i] = buffer.Substring(0, j);
-							lpReserved++;
+							// lpcbName is the length of the name written at the start of the buffer.
+							sRet[i] = buffer.Substring(0, lpcbName);
+							dwIndex++;
 						}
 					}
 					return sRet;
