@@ -181,32 +181,32 @@ namespace AdamNET
 				treeViewAfterSelect_5k_50XX(e);
 				return;
 			}
-			int port, address, iTimeout, iScan;
-			Baudrate eBaud;
-			Databits eData;
-			Parity eParity;
-			Stopbits eStop;
+			int port, address, timeout, scanInterval;
+			Baudrate baudrate;
+			Databits databits;
+			Parity parity;
+			Stopbits stopbits;
 			if (e.Parent.ImageIndex == 25)
 			{
 				DataRow row = dsUserDfd.Tables[e.Parent.Text].Rows[e.Index];
 				port = System.Convert.ToInt32(row["ComPort"].ToString());
 				address = System.Convert.ToInt32(row["Address"].ToString());
-				iTimeout = iScan = 500;
-				eBaud = Baudrate.baud_9600;
-				eData = Databits.eight;
-				eParity = Parity.none;
-				eStop = Stopbits.bit_1;
-				GetCOMsetting(ref iTimeout, ref iScan, ref eBaud, ref eData, ref eParity, ref eStop, row);
+				timeout = scanInterval = 500;
+				baudrate = Baudrate.baud_9600;
+				databits = Databits.eight;
+				parity = Parity.none;
+				stopbits = Stopbits.bit_1;
+				GetCOMsetting(ref timeout, ref scanInterval, ref baudrate, ref databits, ref parity, ref stopbits, row);
 			}
 			else
 			{
 				port = System.Convert.ToInt32(e.Parent.Tag);
 				address = System.Convert.ToInt32(e.Tag);
-				iTimeout = comSet[port].Timeout;
-				eBaud = comSet[port].Baudrate;
-				eData = comSet[port].Databits;
-				eParity = comSet[port].Parity;
-				eStop = comSet[port].Stopbits;
+				timeout = comSet[port].Timeout;
+				baudrate = comSet[port].Baudrate;
+				databits = comSet[port].Databits;
+				parity = comSet[port].Parity;
+				stopbits = comSet[port].Stopbits;
 			}
 			adamCom = new Advantech.Adam.AdamCom(port);
 			if (!adamCom.OpenComPort())
@@ -215,8 +215,8 @@ namespace AdamNET
 				return;
 			}
 			adamCom.Checksum = e.ImageIndex != 10;
-			adamCom.SetComPortState(eBaud, eData, eParity, eStop);
-			adamCom.SetComPortTimeout(iTimeout, iTimeout, 0, iTimeout, 0);
+			adamCom.SetComPortState(baudrate, databits, parity, stopbits);
+			adamCom.SetComPortTimeout(timeout, timeout, 0, timeout, 0);
 			ListModules(e, adamCom, address);
 		}
 
